@@ -16,7 +16,7 @@ namespace LookingGlassTooltipCN
             int hits = 0;
             foreach (var ins in instructions)
             {
-                if (ins.opcode == System.Reflection.Emit.OpCodes.Ldstr && ins.operand != null)
+                if (ins.opcode == OpCodes.Ldstr && ins.operand != null)
                 {
                     var s = ins.operand as string;
                     if (s != null && Translations.Map.ContainsKey(s))
